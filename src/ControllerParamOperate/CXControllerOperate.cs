@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ProtocalLibComomon;
 using SI.ControllerMode.Equipment;
 using Nova.DMLayer.Object.RegValue;
-using Common.SmartSetting.Command;
 using Nova.DMLayer.Object.ChipManager;
 using ScanBoardAccessor;
 using Nova.DMLayer.Common;

@@ -5,7 +5,6 @@ using Common.Log;
 using Common.SmartSetting;
 using Common.SmartSetting.CommonData;
 using Common.SmartSetting.Enum;
-using Common.SmartSetting.Keys;
 using Nova.DMLayer.Common;
 using Nova.DMLayer.Object;
 using Nova.DMLayer.Object.ChipManager;
@@ -15,9 +14,8 @@ using Nova.SampleFrameWork.Common;
 using ProtocalLibComomon;
 using ScanBoardAccessor;
 using SI.ControllerMode.Equipment;
-using SI.ControllerMode.Keys;
-using SI.ControllerMode.Network;
 using SI.ControllerNetworkLayer;
+using Singleton;
 using ThirdGenProtocolLib;
 
 namespace ControllerParamOperate

@@ -17,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
+using Singleton;
 
 namespace ControllerParamOperate
 {
