@@ -35,7 +35,7 @@ namespace ControllerParamOperate.Example
             NormalSingleton<SelectedEquipmentManager>.Instance.SelectedEquipmentList.Add(equipment);
 
             //芯片与接收卡参数
-            ChipManager.Instance.ChipBasePropList.Add(new ChipBaseProp { ChipType = "ExampleChip", MaxChipCountPerDriver = 16, ScanLength = 16 });
+            ChipManager.Instance.ChipBasePropList.Add(new ChipBaseProp { ChipType = "ExampleChip" });
             SmartSettingConstValue.Instance.NextStepParamInstance.ChipType = "ExampleChip";
             SmartSettingConstValue.Instance.NextStepParamInstance.ModuleGroup = 1;
             SmartSettingConstValue.Instance.NextStepParamInstance.ChipNumPerColor = 1;
