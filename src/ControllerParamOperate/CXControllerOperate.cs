@@ -234,7 +234,7 @@ namespace ControllerParamOperate
                 int totalPoint = totalPointDraw; ;
                 byte totalPointH = (byte)(totalPoint / totalPointPerCol);
                 uint totalPointL = (uint)(totalPoint % totalPointPerCol);
-                if (totalPoint >= totalPointPerCol)
+                if (totalPoint >= totalPointPerCol && totalPointL == 0)
                 {
                     SendScanBoardParameters.Instance.Param.SendSmartDrawPoint(new byte[]
                     {
