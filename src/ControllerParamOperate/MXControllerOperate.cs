@@ -174,9 +174,9 @@ namespace ControllerParamOperate
             {
                 case AutoSetStepType.TestWiring:
                 case AutoSetStepType.TestDataCable:
-                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x0a, (byte)type, (byte)(pointCount), (byte)(pointCount >> 8), 0 }, 0x02000188);
+                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x0a, (byte)type, (byte)(pointCount), (byte)(pointCount >> 8), 0 }, (uint)CommonAddress.ADDR_11CHIP56810);
 
-                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x21 }, 0x02000104);
+                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x21 }, (uint)CommonAddress.ADDR_OEN7_EN);
                     //发送亮色设置状态
                     if (HwHitScreen)
                     {
@@ -193,12 +193,12 @@ namespace ControllerParamOperate
                     }
                     break;
                 case AutoSetStepType.DisplayDirection:
-                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x21 }, 0x02000104);
-                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x0a, (byte)type, (byte)(pointCount), (byte)(pointCount >> 8), 0 }, 0x02000188);
+                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x21 }, (uint)CommonAddress.ADDR_OEN7_EN);
+                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x0a, (byte)type, (byte)(pointCount), (byte)(pointCount >> 8), 0 }, (uint)CommonAddress.ADDR_11CHIP56810);
                     SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0xe4 }, 0x200087E);
                     SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0xe4 }, 0x20008AE);
-                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.DataRGBCode }, 0x20008B8);
-                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.ParallelMode }, 0x20008B9);
+                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.DataRGBCode }, (uint)CommonAddress.ADDR_GEN4_EN);
+                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.ParallelMode }, (uint)CommonAddress.ADDR_ONE_CHIP1_EN);
                     //发送亮色设置状态
                     if (HwHitScreen)
                     {
@@ -217,8 +217,8 @@ namespace ControllerParamOperate
                 case AutoSetStepType.TestModuleRedAndBlue:
                 case AutoSetStepType.TestModRnBnFineAdjustment:
                     //发送RB交替点亮状态
-                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { autoStepType == AutoSetStepType.TestDataCable ? (byte)0x21 : (byte)0x71 }, 0x02000104);
-                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x0a, autoStepType == AutoSetStepType.TestModuleRedAndBlue ? (byte)type : (byte)0, (byte)(pointCount), (byte)(pointCount >> 8), 0 }, 0x02000188);
+                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { autoStepType == AutoSetStepType.TestDataCable ? (byte)0x21 : (byte)0x71 }, (uint)CommonAddress.ADDR_OEN7_EN);
+                    SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0x0a, autoStepType == AutoSetStepType.TestModuleRedAndBlue ? (byte)type : (byte)0, (byte)(pointCount), (byte)(pointCount >> 8), 0 }, (uint)CommonAddress.ADDR_11CHIP56810);
 
                     if (HwHitScreen)
                     {

@@ -178,9 +178,9 @@ namespace ControllerParamOperate
                 case AutoSetStepType.RGBMapping:
                 case AutoSetStepType.AdcTest:
                     ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0X0A, (byte)moduleScanTypeTemp,
-                         (byte)(PointPerDriveNumberToSet & 0xFF), (byte)(PointPerDriveNumberToSet >> 8), 0X00 }, 0x02000188);
+                         (byte)(PointPerDriveNumberToSet & 0xFF), (byte)(PointPerDriveNumberToSet >> 8), 0X00 }, (uint)CommonAddress.ADDR_11CHIP56810);
 
-                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0X21 }, 0x02000104);
+                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0X21 }, (uint)CommonAddress.ADDR_OEN7_EN);
 
                     _hitScreenForm = new BlankScreen();
                     _hitScreenForm.Left = 0;
@@ -194,15 +194,15 @@ namespace ControllerParamOperate
                     break;
 
                 case AutoSetStepType.ChannelChoice:
-                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0X21 }, 0x02000104);
+                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0X21 }, (uint)CommonAddress.ADDR_OEN7_EN);
 
                     ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0X0A, (byte)moduleScanTypeTemp,
-                         (byte)(PointPerDriveNumberToSet & 0xFF), (byte)(PointPerDriveNumberToSet >> 8), 0X00 }, 0x02000188);
+                         (byte)(PointPerDriveNumberToSet & 0xFF), (byte)(PointPerDriveNumberToSet >> 8), 0X00 }, (uint)CommonAddress.ADDR_11CHIP56810);
 
                     ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0XE4 }, 0x0200087E);
                     ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0XE4 }, 0x020008AE);
-                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.DataRGBCode }, 0x020008B8);
-                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.ParallelMode }, 0x020008B9);
+                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.DataRGBCode }, (uint)CommonAddress.ADDR_GEN4_EN);
+                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.ParallelMode }, (uint)CommonAddress.ADDR_ONE_CHIP1_EN);
                     ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(ChipRegValuesToBytes(CommonConstValue.Instance.ReceiverCardInstance.ConstData.ChipRegisterGroups), 0x1B000000);
 
                     _hitScreenForm = new BlankScreen();
@@ -216,9 +216,9 @@ namespace ControllerParamOperate
                     break;
                 case AutoSetStepType.ADJScanLine:
                 case AutoSetStepType.ScanTypeAndBank:
-                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0X71 }, 0x02000104);
+                    ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0X71 }, (uint)CommonAddress.ADDR_OEN7_EN);
                     ScanBoardAccessor.SendScanBoardParameters.Instance.Param.SendSmartColorEn(new byte[] { 0X0A, (byte)(autoStepType == AutoSetStepType.ADJScanLine ? 0x00 : (byte)moduleScanTypeTemp),
-                         (byte)(PointPerDriveNumberToSet & 0xFF), (byte)(PointPerDriveNumberToSet >> 8), 0X00 }, 0x02000188);
+                         (byte)(PointPerDriveNumberToSet & 0xFF), (byte)(PointPerDriveNumberToSet >> 8), 0X00 }, (uint)CommonAddress.ADDR_11CHIP56810);
 
                     _hitScreenForm = new BlankScreen();
                     _hitScreenForm.Left = 0;
