@@ -168,7 +168,7 @@ namespace ControllerParamOperate
                 //开启校正模式（打屏前置动作）
                 NormalSingleton<ControlBase>.Instance.SendURLData(NormalSingleton<ControlBase>.Instance.GetControlHitScreenEnJsonStr(true), "/api/v1/device/hwscreen/correction");
             }
-            ModuleScanType type = (ModuleScanType)(((int)CommonConstValue.Instance.ReceiverCardInstance.ConstData.CabinetConstructionInfo.ModuleInfos[0].ScanType) - 1);
+            ModuleScanType type = (ModuleScanType)(CommonConstValue.Instance.ReceiverCardInstance.ConstData.CabinetConstructionInfo.ModuleInfos[0].ScanType - 1);
             uint pointCount = CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.PointCountPerDriver;
             switch (autoStepType)
             {
@@ -348,7 +348,7 @@ namespace ControllerParamOperate
         {
             NormalSingleton<ControlBase>.Instance.SendURLData(NormalSingleton<ControlBase>.Instance.GetControlHitScreenBackGroundJsonStr(System.Drawing.Color.FromArgb(0, 0, 0)), "/api/v1/device/hwscreen/backgroundchanged");
 
-            var mc = System.Drawing.Color.FromArgb((int)hitScreenParam.MidColor.R, (int)hitScreenParam.MidColor.G, (int)hitScreenParam.MidColor.B);
+            var mc = System.Drawing.Color.FromArgb(hitScreenParam.MidColor.R, hitScreenParam.MidColor.G, hitScreenParam.MidColor.B);
             var str = NormalSingleton<ControlBase>.Instance.GetControlHitScreenDrawregionJsonStr(mc, 0, 0, hitScreenParam.MidWidth, hitScreenParam.MidHeight);
             return NormalSingleton<ControlBase>.Instance.SendURLData(str, "/api/v1/device/hwscreen/correction/drawregion");
         }
@@ -404,7 +404,7 @@ namespace ControllerParamOperate
         }
         private void SetDistributeHitScreenBackGround(HitScreenParam hitScreenParam)
         {
-            NormalSingleton<ControlBase>.Instance.SendURLData(NormalSingleton<ControlBase>.Instance.GetControlHitScreenBackGroundJsonStr(System.Drawing.Color.FromArgb((int)hitScreenParam.MidColor.R, (int)hitScreenParam.MidColor.G, (int)hitScreenParam.MidColor.B)), "/api/v1/device/hwscreen/backgroundchanged");
+            NormalSingleton<ControlBase>.Instance.SendURLData(NormalSingleton<ControlBase>.Instance.GetControlHitScreenBackGroundJsonStr(System.Drawing.Color.FromArgb(hitScreenParam.MidColor.R, hitScreenParam.MidColor.G, hitScreenParam.MidColor.B)), "/api/v1/device/hwscreen/backgroundchanged");
         }
         /// <summary>
         /// 清除所有分布点

@@ -170,7 +170,7 @@ namespace ControllerParamOperate
                 return false;
             }
             //采用的TMD|PointPerChannelConfiguration 下发色深和点数命令
-            ModuleScanType moduleScanTypeTemp = (ModuleScanType)((int)CommonConstValue.Instance.ReceiverCardInstance.ConstData.CabinetConstructionInfo.ModuleInfos[0].ScanType - 1);
+            ModuleScanType moduleScanTypeTemp = (ModuleScanType)(CommonConstValue.Instance.ReceiverCardInstance.ConstData.CabinetConstructionInfo.ModuleInfos[0].ScanType - 1);
             uint PointPerDriveNumberToSet = CommonConstValue.Instance.ReceiverCardInstance.ConstData.CapabilityParam.PointCountPerDriver;
 
             switch (autoStepType)
