@@ -231,10 +231,9 @@ namespace ControllerParamOperate
                 || (chipProp.SupportP615 && ConstFunctionList.Instance.IsSupportScanP615 == true)))
             {
                 totalPointDraw += count;
-                int totalPoint = totalPointDraw; ;
-                byte totalPointH = (byte)(totalPoint / totalPointPerCol);
-                uint totalPointL = (uint)(totalPoint % totalPointPerCol);
-                if (totalPoint >= totalPointPerCol && totalPointL == 0)
+                byte totalPointH = (byte)(totalPointDraw / totalPointPerCol);
+                uint totalPointL = (uint)(totalPointDraw % totalPointPerCol);
+                if (totalPointDraw >= totalPointPerCol && totalPointL == 0)
                 {
                     SendScanBoardParameters.Instance.Param.SendSmartDrawPoint(new byte[]
                     {
@@ -322,9 +321,8 @@ namespace ControllerParamOperate
                 {
                     totalPointDraw -= count;
                 }
-                int totalPoint = totalPointDraw;
-                byte totalPointH = (byte)(totalPoint / totalPointPerCol);
-                uint totalPointL = (uint)(totalPoint % totalPointPerCol);
+                byte totalPointH = (byte)(totalPointDraw / totalPointPerCol);
+                uint totalPointL = (uint)(totalPointDraw % totalPointPerCol);
                 SendScanBoardParameters.Instance.Param.SendSmartDrawPoint(new byte[]
                 {
                         totalPointH,
